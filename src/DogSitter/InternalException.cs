@@ -14,11 +14,8 @@ namespace DogSitter
 	public class InternalException : Exception
 	{
 		public InternalException(ExceptionCode code, string message, Exception inner)
-			: base(message, inner)
+			: base(code + ": " + message, inner)
 		{
-			Code = code;
 		}
-
-		public ExceptionCode Code { get; private set; }
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Windows.Forms;
 using NAudio.Wave;
 using DogSitter.Sound;
@@ -5,16 +7,104 @@ using DogSitter.Sound.Detector;
 
 namespace DogSitterCore.Ui
 {
-	// SKELETON: to be written
+	/// <summary>
+	/// Shows the captured frames and the threshold on the sound display. Frames arrive on the
+	/// capture thread and are drawn on the UI thread of ParentForm; the other calls come from the
+	/// UI thread.
+	/// </summary>
 	public class SoundDisplayController : ISoundFrameListener
 	{
+		private int _threshold;
+		// 1 while a frame waits to be drawn on the UI thread.
+		private int _isDrawPending;
+
 		public ISoundDisplay Display { get; set; }
+
 		public Form ParentForm { get; set; }
-		public void setWaveFormat(WaveFormat format) { }
-		public void setThreshold(int threshold) { }
-		public void setActive(bool active) { }
-		public void setRecordMode(bool recordMode) { }
-		public void Resized() { }
-		public void FrameCaptured(SoundFrameProperties frame) { }
+
+		/// <summary>
+		/// Scales the display to the sample values of the format: -2^(bits-1) to 2^(bits-1)
+		/// around 0.
+		/// </summary>
+		public void setWaveFormat(WaveFormat format)
+		{
+			if (Display == null)
+			{
+				return;
+			}
+			Display.setDymanicRange(Math.Pow(2, format.BitsPerSample - 1));
+			Display.setMiddleRangeValue(0);
+		}
+
+		public void setThreshold(int threshold)
+		{
+			_threshold = threshold;
+			if (Display != null)
+			{
+				Display.setThreshold(threshold);
+			}
+		}
+
+		public void setActive(bool active)
+		{
+			if (Display != null)
+			{
+				Display.setActive(active);
+			}
+		}
+
+		public void setRecordMode(bool recordMode)
+		{
+			if (Display != null)
+			{
+				Display.setRecordMode(recordMode);
+			}
+		}
+
+		public void Resized()
+		{
+			if (Display != null)
+			{
+				Display.Resized();
+			}
+		}
+
+		/// <summary>
+		/// Draws the frame on the UI thread. A frame that comes while the previous one is still
+		/// waiting to be drawn is skipped.
+		/// </summary>
+		public void FrameCaptured(SoundFrameProperties frame)
+		{
+			ISoundDisplay display = Display;
+			Form form = ParentForm;
+			if (display == null || form == null || !form.IsHandleCreated)
+			{
+				return;
+			}
+			if (Interlocked.CompareExchange(ref _isDrawPending, 1, 0) != 0)
+			{
+				return;
+			}
+			try
+			{
+				form.BeginInvoke((MethodInvoker)delegate
+				{
+					try
+					{
+						display.setLimitExceeded(frame.MaxVolume > _threshold);
+						display.draw(frame);
+					}
+					finally
+					{
+						Interlocked.Exchange(ref _isDrawPending, 0);
+					}
+				});
+			}
+			catch (InvalidOperationException)
+			{
+				// The window closed meanwhile.
+				Interlocked.Exchange(ref _isDrawPending, 0);
+			}
+		}
 	}
 }

@@ -1,0 +1,37 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using DogSitterCore.Ui;
+using DrataRo.Properties;
+using DrataRo.Util;
+
+namespace DrataRo.Tests
+{
+    public class MigrationTests
+    {
+        [Fact]
+        public void FirstStartOfAVersionCopiesFeedbackAndWelcomesOnce()
+        {
+            int welcomed = 0;
+            Timer closer = new Timer { Interval = 100 };
+            closer.Tick += delegate {
+                foreach (Form form in Application.OpenForms) {
+                    if (form is WelcomeForm) {
+                        welcomed++;
+                        form.Close();
+                        break;
+                    }
+                }
+            };
+            closer.Start();
+            SettingsManager settings = new SettingsManager();
+            new VersionMigrator(settings).runMigrator();
+            new VersionMigrator(settings).runMigrator();
+            closer.Stop();
+
+            Assert.Equal(1, welcomed);
+            Assert.Equal(MainController.GetProductVersion(), Settings.Default.migratedToVersion);
+            Assert.True(File.Exists(Path.Combine(settings.getFeedbackDir(), "negative", "demo-feedback.wav")));
+        }
+    }
+}

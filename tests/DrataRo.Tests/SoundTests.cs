@@ -21,7 +21,7 @@ namespace DrataRo.Tests
 
         // 3 s: bursts at 0.2-0.4 s and 1.6-1.8 s, quiet between. Stopping at 2.4 s leaves the second
         // sample running and the loop does not reach the first burst again.
-        private static readonly string MicWav = makeMicWav();
+        internal static readonly string MicWav = makeMicWav();
         private const int RUN_MS = 2400;
 
         private static string makeMicWav()

@@ -94,7 +94,6 @@ namespace DrataRo.Util
             // 
             // buttonSave
             // 
-            this.buttonSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.buttonSave, "buttonSave");
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.UseVisualStyleBackColor = true;
@@ -187,10 +186,10 @@ namespace DrataRo.Util
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            // Set before Close because OnClosed reads it to decide whether to show the questions
-            // form.
+            // Set before the dialog closes because OnClosed reads it to decide whether to show the
+            // questions form; Mono closes a dialog as soon as its DialogResult is set.
             saveClicked = true;
-            this.Close();
+            this.DialogResult = DialogResult.OK;
         }
         private void linkLabelDDS_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {

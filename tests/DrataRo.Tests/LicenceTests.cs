@@ -18,6 +18,12 @@ namespace DrataRo.Tests
         [Fact]
         public void TrialRunsEightDaysThenStaysExpired()
         {
+            // A feedback folder marks an earlier installation; the migration test makes one.
+            string feedbackDir = new SettingsManager().getFeedbackDir();
+            if (Directory.Exists(feedbackDir))
+            {
+                Directory.Delete(feedbackDir, true);
+            }
             Assert.True(TrialChecker.CheckTrial());
             DateTime expires = DateTime.Parse(TrialChecker.readExpirationDate(), TrialChecker.FORMAT_PROVIDER);
             Assert.InRange(expires.Subtract(DateTime.Now).TotalDays, 7.9, 8.0);

@@ -137,8 +137,9 @@ namespace DrataRo
                 {
                     messageSender.SendUsageStatisticsAsync(ex.Message, getStackTrace(ex), "error");
                 }
-                // The filename is taken from the inner exception of the configuration error.
-                String fileName = ((ConfigurationErrorsException)ex.InnerException).Filename;
+                // The filename is taken from the inner exception of the configuration error, or
+                // from the error itself where there is no inner one (as under Mono).
+                String fileName = (ex.InnerException as ConfigurationErrorsException ?? ex).Filename;
 
                 if (MessageBox.Show("Digital Dogsitter has detected that your user settings file has become corrupted." +
                     " This may be due to a crash or improper exiting of the program. Digital Dogsitter must reset your user settings in order" +

@@ -87,7 +87,7 @@ namespace DrataRo.Tests
             Settings.Default.Reload();
 
             Assert.False(LicenceChecker.isRegistered());
-            Assert.Equal(12000, Settings.Default.RecordThreshold);
+            Assert.Equal("DrataRo\\logs\\", Settings.Default.LogDir);
         }
     }
 }

@@ -11,14 +11,6 @@ namespace DrataRo.Tests
 {
     public class SoundTests
     {
-        private class ListListener : ISampleStoreListener
-        {
-            public SampleDataSource Source = new SampleDataSource();
-            public void Add(Sample sample) { Source.Insert(0, sample); }
-            public void ClearAll() { Source.Clear(); }
-            public void RemoveAt(int index) { Source.RemoveAt(index); }
-        }
-
         // 3 s: bursts at 0.2-0.4 s and 1.6-1.8 s, quiet between. Stopping at 2.4 s leaves the second
         // sample running and the loop does not reach the first burst again.
         internal static readonly string MicWav = makeMicWav();
@@ -41,7 +33,7 @@ namespace DrataRo.Tests
             return file;
         }
 
-        private static SoundCatcher makeCatcher(ListListener listener)
+        private static SoundCatcher makeCatcher(StoreTests.ListListener listener)
         {
             Environment.SetEnvironmentVariable("STUB_MIC_WAV", MicWav);
             SoundCatcher catcher = new SoundCatcher();
@@ -62,7 +54,7 @@ namespace DrataRo.Tests
         [Fact]
         public void EachBurstIsOneSampleOnlyWhileDetecting()
         {
-            ListListener listener = new ListListener();
+            StoreTests.ListListener listener = new StoreTests.ListListener();
             SoundCatcher catcher = makeCatcher(listener);
             int detected = 0;
             catcher.SoundDetected += delegate { Interlocked.Increment(ref detected); };
@@ -82,7 +74,7 @@ namespace DrataRo.Tests
         [Fact]
         public void WithoutAutoSplitTheWholeRecordingIsOneSample()
         {
-            ListListener listener = new ListListener();
+            StoreTests.ListListener listener = new StoreTests.ListListener();
             SoundCatcher catcher = makeCatcher(listener);
             catcher.AutoSplit = false;
             catcher.Detecting = true;

@@ -20,7 +20,7 @@ namespace DrataRo.Tests
             public string Address;
             public volatile bool Allowed;
             public AutoResetEvent AllowedRead = new AutoResetEvent(false);
-            public bool getAllowUsageStatistics() { AllowedRead.Set(); return Allowed; }
+            public bool getAllowUsageStatistics() { bool allowed = Allowed; AllowedRead.Set(); return allowed; }
             public string getMessageServiceAddress() { return Address; }
             public string getErrorServiceAddress() { return Address; }
             public string getDDSServicesAddress() { return Address; }

@@ -43,8 +43,6 @@ namespace DogSitterCore.Ui
 			MainDisplay = display;
 
 			_catcher.Threshold = settings.getThreshold();
-			_feedbackCatcher.Threshold = settings.getRecordThreshold();
-			_feedbackCatcher.AutoSplit = settings.getAutoRecordSplit();
 			_isPlayFeedBack = settings.getPlayFeedback();
 			_catcher.SoundDetected += onSoundDetected;
 		}
@@ -173,7 +171,6 @@ namespace DogSitterCore.Ui
 		public void setAutoRecordSplit(bool autoSplit)
 		{
 			_settings.setAutoRecordSplit(autoSplit);
-			_feedbackCatcher.AutoSplit = autoSplit;
 		}
 
 		public void setAllowStatistics(bool allow)

@@ -37,7 +37,7 @@ namespace DogSitterCore.Sound.SoundStore
 			_listener = listener;
 		}
 
-		public string Folder
+		private string Folder
 		{
 			get { return Path.Combine(_dir, _name); }
 		}

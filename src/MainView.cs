@@ -642,6 +642,7 @@ namespace DrataRo {
             var betaCommentView = new DrataRo.Ui.BetaCommentView(_settingsManager);
             betaCommentView.StartPosition = FormStartPosition.CenterParent;
             betaCommentView.ShowDialog();
+            betaCommentView.Dispose();
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Configuration;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
 
 using DrataRo.Util;
@@ -258,7 +259,12 @@ namespace DrataRo
                 GetVersionInfoWorkerDelegate worker = new GetVersionInfoWorkerDelegate(messageSender.GetVersionUpdateInfo);
                 AsyncCallback completedCallBack = new AsyncCallback(GetVersionInfoCompletedCallback);
                 // The AsyncOperation captures the synchronization context that is current at this
-                // call. The completion is posted through it.
+                // call. The completion is posted through it. No form exists yet on a start that
+                // showed none, so the UI thread's context is installed here first.
+                if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                }
                 AsyncOperation async = AsyncOperationManager.CreateOperation(null);
                 worker.BeginInvoke(completedCallBack, async);
             }

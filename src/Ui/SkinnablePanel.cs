@@ -87,9 +87,14 @@ namespace DrataRo.Ui
 
         public void PaintSkin()
         {
+            Image oldSkin = BackgroundImage;
             Bitmap skin = tailor.drawSkin(Width, Height);
             BackgroundImage = skin;
             BackgroundImageLayout = ImageLayout.Stretch;
+            if (oldSkin != null)
+            {
+                oldSkin.Dispose();
+            }
         }
 
         public override Size MinimumSize

@@ -109,7 +109,12 @@ namespace DrataRo.Ui
 				tailor.setTop(Properties.Resources.soundwave_middle);
 				tailor.setTopRight(Properties.Resources.soundwave_right);
 			}
+			Image oldBg = bg;
 			bg = tailor.drawSkin(Width, Height);
+			if (oldBg != null)
+			{
+				oldBg.Dispose();
+			}
 		}
 		private void calculateYScale()
 		{
@@ -245,7 +250,12 @@ namespace DrataRo.Ui
                     }
                 }
 
+                Image previous = _pictureBox.Image;
                 _pictureBox.Image = offScreenBitmap;
+                if (previous != null)
+                {
+                    previous.Dispose();
+                }
 
 			}
 		}
@@ -360,7 +370,13 @@ namespace DrataRo.Ui
 						_recordOffset = 0;
 					}
 
+                    Image previous = _pictureBox.Image;
                     _pictureBox.Image = offScreenBitmap;
+                    // A new picture replaces the last one, which is freed.
+                    if (fullRedrew && previous != null)
+                    {
+                        previous.Dispose();
+                    }
 				}
 			}
 		}
@@ -384,7 +400,12 @@ namespace DrataRo.Ui
 			Width = _pictureBox.Width;
 			_wasResized = true;
 
+			Image oldBg = bg;
 			bg = tailor.drawSkin(Width, Height);          
+			if (oldBg != null)
+			{
+				oldBg.Dispose();
+			}
       }
 
 	  public void setThreshold(int value)

@@ -25,9 +25,12 @@ namespace DrataRo.Ui
                 {
                     using (TextureBrush b = new TextureBrush(bg))
                     {
-                        // Clamp keeps the image from tiling; area beyond it stays unpainted.
+                        // Clamp keeps the image from tiling; area beyond it stays unpainted. The
+                        // image is moved so that the part behind the control lands on its client area.
                         b.WrapMode = WrapMode.Clamp;
-                        e.Graphics.FillRectangle(b, c.Bounds);
+                        Point offset = parent.PointToClient(c.PointToScreen(Point.Empty));
+                        b.TranslateTransform(-offset.X, -offset.Y);
+                        e.Graphics.FillRectangle(b, c.ClientRectangle);
                     }
                 }
             }

@@ -103,6 +103,7 @@ namespace DrataRo.Util
                 messageSender.SendUsageStatisticsAsync("NoLicenseQuestionFormCancel");
                 Logger.Debug("Closed NoLicenseQuestionsForm without submitting data.");
             }
+            base.OnClosed(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -16,7 +16,7 @@ namespace DrataRo.Util {
 		internal void runMigrator() {
 			string thisVersion = DogSitterCore.Ui.MainController.GetProductVersion();
 			string migratedToVersion = DrataRo.Properties.Settings.Default.migratedToVersion;
-			if (migratedToVersion.CompareTo(thisVersion) < 0) {
+			if (new Version(migratedToVersion) < new Version(thisVersion)) {
 				migrate(migratedToVersion, thisVersion);
 			}
 		}
@@ -30,7 +30,7 @@ namespace DrataRo.Util {
 					initExampleFeedbackFiles();
 				}
 			}
-			if (migratedToVersion == null || migratedToVersion.CompareTo("1.7.3.2") < 0) {
+			if (migratedToVersion == null || new Version(migratedToVersion) < new Version("1.7.3.2")) {
 				WelcomeForm form = new WelcomeForm(settingsManager);
 				form.StartPosition = FormStartPosition.CenterParent;
 				form.ShowDialog();

@@ -27,10 +27,15 @@ namespace DrataRo.Tests
             SettingsManager settings = new SettingsManager();
             new VersionMigrator(settings).runMigrator();
             new VersionMigrator(settings).runMigrator();
+            Assert.Equal(MainController.GetProductVersion(), Settings.Default.migratedToVersion);
+            // Versions are compared by number: 1.10 is newer than this one, so nothing is migrated.
+            Settings.Default.migratedToVersion = "1.10.0.0";
+            new VersionMigrator(settings).runMigrator();
             closer.Stop();
 
             Assert.Equal(1, welcomed);
-            Assert.Equal(MainController.GetProductVersion(), Settings.Default.migratedToVersion);
+            Assert.Equal("1.10.0.0", Settings.Default.migratedToVersion);
+            Settings.Default.migratedToVersion = MainController.GetProductVersion();
             Assert.True(File.Exists(Path.Combine(settings.getFeedbackDir(), "negative", "demo-feedback.wav")));
         }
     }

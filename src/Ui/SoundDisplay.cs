@@ -382,7 +382,7 @@ namespace DrataRo.Ui
 		}
 
 		// set the range for volume scaling
-		public void setDymanicRange(double range)
+		public void setDynamicRange(double range)
 		{
 			_range = range;
 			calculateYScale();

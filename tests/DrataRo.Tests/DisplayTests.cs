@@ -26,7 +26,7 @@ namespace DrataRo.Tests
         {
             PictureBox box = new PictureBox { Size = new Size(40, 60) };
             SoundDisplay display = new SoundDisplay(box);
-            display.setDymanicRange(32768);
+            display.setDynamicRange(32768);
             SoundFrameProperties frame = new SoundFrameProperties
             {
                 WaveLeft = new double[] { 0, 9000, -9000 }, WaveRight = new double[3], MaxVolume = 9000, isMaxInLeft = true

@@ -13,7 +13,7 @@ namespace DogSitterCore.Ui
 		void setRecordMode(bool recordMode);
 		void setLimitExceeded(bool isExceeded);
 		void draw(SoundFrameProperties frame);
-		void setDymanicRange(double range);
+		void setDynamicRange(double range);
 		void setMiddleRangeValue(int middlePoint);
 		void Resized();
 		void setThreshold(int value);

@@ -32,7 +32,7 @@ namespace DogSitterCore.Ui
 			{
 				return;
 			}
-			Display.setDymanicRange(Math.Pow(2, format.BitsPerSample - 1));
+			Display.setDynamicRange(Math.Pow(2, format.BitsPerSample - 1));
 			Display.setMiddleRangeValue(0);
 		}
 

@@ -231,22 +231,22 @@ namespace DrataRo.Ui
 				// draw volume
 				using (Pen pen = new Pen(currentFrontColor))
 				{
-                    int lastY = 0;
-                    int lastUHeight = _mid;
+                    int lastX = 0;
+                    int lastY = _mid;
 
                     double[] currentFrame = (frame.isMaxInLeft) ? frame.WaveLeft : frame.WaveRight;
-                    double scalePos = ((double)_width / (double)(currentFrame.Length));
+                    double scalePos = (double)_width / currentFrame.Length;
 
                     // draw wave
                     for (int i = 0; i < currentFrame.Length; i++)
                     {
-                        int uHeight = Height - (int)Math.Ceiling(_midScale + (_yScale * currentFrame[i]));
-                        int y = (int)Math.Floor((double)(scalePos * i));
+                        int y = Height - (int)Math.Ceiling(_midScale + (_yScale * currentFrame[i]));
+                        int x = (int)Math.Floor(scalePos * i);
 
-                        graphics.DrawLine(pen, lastY, lastUHeight, y, uHeight);
+                        graphics.DrawLine(pen, lastX, lastY, x, y);
 
+                        lastX = x;
                         lastY = y;
-                        lastUHeight = uHeight;
                     }
                 }
 
@@ -279,11 +279,11 @@ namespace DrataRo.Ui
 		private void drawFrameToRecord(DogSitter.Sound.Detector.SoundFrameProperties frame)
 		{
 			Bitmap offScreenBitmap;
-			bool fullRedrew = false;
+			bool fullRedraw = false;
 			if (_recordOffset == 0)
 			{
 				offScreenBitmap = new Bitmap(bg);
-				fullRedrew = true;
+				fullRedraw = true;
 			}
 			else
 			{
@@ -291,12 +291,12 @@ namespace DrataRo.Ui
 				{
 					_wasResized = false;
 					offScreenBitmap = new Bitmap(bg);
-					fullRedrew = true;
+					fullRedraw = true;
 				}
 				else
 				{
 					offScreenBitmap = (Bitmap)_pictureBox.Image;
-					fullRedrew = false;
+					fullRedraw = false;
 				}
 			}
 			
@@ -323,7 +323,7 @@ namespace DrataRo.Ui
 						{
 							thresholdLineBrush.WrapMode = System.Drawing.Drawing2D.WrapMode.Tile;
 							thresholdLineBrush.TranslateTransform(0, thresholdY - halfHeight);
-							if (fullRedrew)
+							if (fullRedraw)
 							{
 								graphics.FillRectangle(thresholdLineBrush, new Rectangle(0, thresholdY - halfHeight, _width, thresholdPic.Height));
 							}
@@ -350,10 +350,10 @@ namespace DrataRo.Ui
 					using (Pen pen = _isLimitExceeded?new Pen(RECORDMODE_ACTIVE_FRONT_COLOR):new Pen(RECORDMODE_PASSIVE_FRONT_COLOR))
 					{	
                         double volume = frame.MaxVolume;
-                        int Y1 = ((Height - (int)Math.Floor(_midScale + (_yScale * volume))));
-                        int Y2 = ((int)Math.Floor(_midScale + (_yScale * volume)));
+                        int y1 = Height - (int)Math.Floor(_midScale + (_yScale * volume));
+                        int y2 = (int)Math.Floor(_midScale + (_yScale * volume));
 
-                        graphics.DrawLine(pen, _recordOffset, Y1, _recordOffset, Y2);
+                        graphics.DrawLine(pen, _recordOffset, y1, _recordOffset, y2);
 					}
 
 					_recordOffset++;
@@ -373,7 +373,7 @@ namespace DrataRo.Ui
                     Image previous = _pictureBox.Image;
                     _pictureBox.Image = offScreenBitmap;
                     // A new picture replaces the last one, which is freed.
-                    if (fullRedrew && previous != null)
+                    if (fullRedraw && previous != null)
                     {
                         previous.Dispose();
                     }

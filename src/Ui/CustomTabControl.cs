@@ -48,7 +48,7 @@ namespace DrataRo.Ui
 				using (TextureBrush brush = new TextureBrush(image))
 				{
 					brush.WrapMode = System.Drawing.Drawing2D.WrapMode.Tile;
-					brush.TranslateTransform((float)(tabRect.Location.X + OFFSET_X), (float)(tabRect.Location.Y + OFFSET_Y));
+					brush.TranslateTransform(tabRect.Location.X + OFFSET_X, tabRect.Location.Y + OFFSET_Y);
 					graph.FillRectangle(brush, new Rectangle(new Point(tabRect.Location.X + OFFSET_X, tabRect.Location.Y + OFFSET_Y), tabRect.Size));
 				}
 			}

@@ -128,9 +128,9 @@ namespace DrataRo.Ui {
 
 		public Size MinimumSize {
 			get {
-				int leftWidth = Math.Max(Math.Max(getMinWidth(topLeft, topRight), getMinWidth(middleLeft, middleRight)), getMinWidth(bottomLeft, bottomRight));
-				int topHeight = Math.Max(Math.Max(getMinHeight(topLeft, bottomLeft), getMinHeight(top, bottom)), getMinHeight(topRight, bottomRight));
-				return new Size(leftWidth, topHeight);
+				int minWidth = Math.Max(Math.Max(getMinWidth(topLeft, topRight), getMinWidth(middleLeft, middleRight)), getMinWidth(bottomLeft, bottomRight));
+				int minHeight = Math.Max(Math.Max(getMinHeight(topLeft, bottomLeft), getMinHeight(top, bottom)), getMinHeight(topRight, bottomRight));
+				return new Size(minWidth, minHeight);
 			}
 		}
 	}

@@ -104,7 +104,7 @@ namespace DrataRo.Ui
                 Size minimumInLayout = base.MinimumSize;
                 // The larger value of the layout minimum and the skin minimum wins on each axis.
                 // For example, a base of 50x20 and a skin of 30x40 gives 50x40.
-                return new Size(Math.Max(minimumInLayout.Width, tailor.MinimumSize.Width), Math.Max(base.MinimumSize.Height, tailor.MinimumSize.Height));
+                return new Size(Math.Max(minimumInLayout.Width, tailor.MinimumSize.Width), Math.Max(minimumInLayout.Height, tailor.MinimumSize.Height));
             }
             set
             {

@@ -42,8 +42,6 @@ namespace DrataRo
 
                 settingsManager = new SettingsManager();
                 messageSender = new HttpMessageSender(settingsManager);
-                string serviceUrl = settingsManager.getMessageServiceAddress() + "form/";
-
                 ddsSupportEmail = settingsManager.getDDSMailAddress();
 
                 // An empty or missing installation id marks the first run.
@@ -73,7 +71,7 @@ namespace DrataRo
                     CheckVersionUpdateInfo(messageSender);
                 }
                 
-                String logFilePath = LogSampleDataSource.GetNewLogName();
+                String logName = LogSampleDataSource.GetNewLogName();
 
                 SoundCatcher catcher = new SoundCatcher();
                 SoundCatcher feedbackCatcher = new SoundCatcher();
@@ -89,11 +87,11 @@ namespace DrataRo
                     ,messageSender
                 );
 
-                MainView mainView = new MainView(mainController, logFilePath,
+                MainView mainView = new MainView(mainController, logName,
                     settingsManager, licenceChecker.IsTrial(), messageSender);
 
                 // The stores take listeners from mainView, so they must be created after it.
-                WavSampleStore logStore = new WavSampleStore(settingsManager.getLogDir(), logFilePath,
+                WavSampleStore logStore = new WavSampleStore(settingsManager.getLogDir(), logName,
                     mainView.LogSourceListener);
 
                 WavSampleStore negativeFeedbackStore = new WavSampleStore(settingsManager.getFeedbackDir(),
@@ -200,7 +198,7 @@ namespace DrataRo
                                 catch (Exception )
                                 {
                                     MessageBox.Show("Sending error log failed. Please restart the program. If the problem persists, please send us feed back at "
-                                    + ddsSupportEmail, "Closing DrataRo.");;
+                                    + ddsSupportEmail, "Closing DrataRo.");
                                 }
                             }
                             
@@ -209,7 +207,7 @@ namespace DrataRo
                         else
                         {
                             MessageBox.Show("Digital Dogsitter will exit now. Please restart the program. If the problem persists, please send us feed back at "
-                                    + ddsSupportEmail, "Closing DrataRo.");;
+                                    + ddsSupportEmail, "Closing DrataRo.");
                         }
                         
                     }

@@ -127,7 +127,7 @@ namespace DrataRo {
 		private void okButton_Click(object sender, System.EventArgs e) {
 			object selectedItem = listBox.SelectedItem;
 			if (selectedItem != null) {
-				_parent.SelectedNewLogName(listBox.SelectedItem.ToString());
+				_parent.SelectedNewLogName(selectedItem.ToString());
 			}
 			Close();
 		}

@@ -17,6 +17,9 @@ namespace DogSitterCore.Ui
 		private int _threshold;
 		// 1 while a frame waits to be drawn on the UI thread.
 		private int _isDrawPending;
+		// The limit state the display shows; null after setActive or setRecordMode, which redraw
+		// the display's background. Used on the UI thread only.
+		private bool? _shownLimitExceeded;
 
 		public ISoundDisplay Display { get; set; }
 
@@ -47,6 +50,7 @@ namespace DogSitterCore.Ui
 
 		public void setActive(bool active)
 		{
+			_shownLimitExceeded = null;
 			if (Display != null)
 			{
 				Display.setActive(active);
@@ -55,6 +59,7 @@ namespace DogSitterCore.Ui
 
 		public void setRecordMode(bool recordMode)
 		{
+			_shownLimitExceeded = null;
 			if (Display != null)
 			{
 				Display.setRecordMode(recordMode);
@@ -71,7 +76,8 @@ namespace DogSitterCore.Ui
 
 		/// <summary>
 		/// Draws the frame on the UI thread. A frame that comes while the previous one is still
-		/// waiting to be drawn is skipped.
+		/// waiting to be drawn is skipped. The display's limit state, which redraws its background,
+		/// is set only when it changes.
 		/// </summary>
 		public void FrameCaptured(SoundFrameProperties frame)
 		{
@@ -91,7 +97,12 @@ namespace DogSitterCore.Ui
 				{
 					try
 					{
-						display.setLimitExceeded(frame.MaxVolume > _threshold);
+						bool isExceeded = frame.MaxVolume > _threshold;
+						if (_shownLimitExceeded != isExceeded)
+						{
+							display.setLimitExceeded(isExceeded);
+							_shownLimitExceeded = isExceeded;
+						}
 						display.draw(frame);
 					}
 					finally

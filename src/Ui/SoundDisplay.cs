@@ -109,6 +109,14 @@ namespace DrataRo.Ui
 				tailor.setTop(Properties.Resources.soundwave_middle);
 				tailor.setTopRight(Properties.Resources.soundwave_right);
 			}
+			redrawBackground();
+		}
+
+		/// <summary>
+		/// Draws the skin at the display's size; the background it replaces is freed.
+		/// </summary>
+		private void redrawBackground()
+		{
 			Image oldBg = bg;
 			bg = tailor.drawSkin(Width, Height);
 			if (oldBg != null)
@@ -400,12 +408,7 @@ namespace DrataRo.Ui
 			Width = _pictureBox.Width;
 			_wasResized = true;
 
-			Image oldBg = bg;
-			bg = tailor.drawSkin(Width, Height);          
-			if (oldBg != null)
-			{
-				oldBg.Dispose();
-			}
+			redrawBackground();
       }
 
 	  public void setThreshold(int value)
